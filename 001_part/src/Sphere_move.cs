@@ -1,0 +1,36 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Sphere_move : MonoBehaviour
+{
+    public Sphere_move()
+    {
+        this.rotationSpeed = 100;
+        this.jumpHeight = 8;
+    }
+    public virtual void Update()
+    {
+        float num = Input.GetAxis("Horizontal") * (float)this.rotationSpeed;
+        num *= Time.deltaTime;
+        this.rigidbody.AddRelativeTorque(Vector3.back * num);
+        if (Input.GetKeyDown(KeyCode.W) && !this.isFalling)
+        {
+            Vector3 vector = this.rigidbody.velocity;
+            // Replaces the vertical speed rather than adding to it.
+            vector.y = this.jumpHeight;
+            this.rigidbody.velocity = vector;
+        }
+        // OnCollisionStay clears this each physics step, so jumping needs contact with any
+        // collider since the last frame.
+        this.isFalling = true;
+    }
+    public virtual void OnCollisionStay()
+    {
+        this.isFalling = false;
+    }
+
+    public int rotationSpeed;
+    public int jumpHeight;
+    private bool isFalling;
+}

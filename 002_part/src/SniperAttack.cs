@@ -1,0 +1,54 @@
+using UnityEngine;
+
+/// <summary>
+/// Sniper that fires at the object named "Player" while attacking, once every 3-second cycle.
+/// </summary>
+public class SniperAttack : MonoBehaviour {
+	public bool isAttack;
+	GameObject muzzle;
+	GameObject Soldier;
+	GameObject bullet;
+	public bool isBullet;
+	public float attackTimer;
+	public float creater;
+
+	void Start () {
+		attackTimer = 3.0f;
+		creater = 60;
+		isAttack = true;
+		isBullet = false;
+
+		bullet = (GameObject)Resources.Load ("_prefabs/SniperBullet", typeof(GameObject));
+		muzzle = (GameObject)Resources.Load("_prefabs/Muzzle",typeof(GameObject));
+	}
+
+	void Update () {
+		if (Time.timeScale != 0) {
+			if (attackTimer <= 0) {
+				attackTimer = 3.0f;
+			}
+			if (isAttack == true) {
+				attackTimer -= Time.deltaTime;
+				// During the first second of each cycle creater counts down once per frame and
+				// fires when it hits a multiple of 30, so shot timing depends on frame rate, e.g.
+				// at 60 fps only about one shot lands in that window.
+				if (attackTimer <= 3.0f && attackTimer >= 2.0f) {
+					creater = creater - 1;
+					if (creater % 30 == 0) {
+						// Turns the whole hierarchy root and then this transform, so the body
+						// faces the player and the barrel aims exactly.
+						gameObject.transform.root.transform.LookAt (GameObject.Find ("Player").transform.position);
+						transform.LookAt (GameObject.Find ("Player").transform.position);
+						Instantiate (bullet,new Vector3(transform.position.x,transform.position.y,transform.position.z), transform.rotation);
+						Instantiate (muzzle,transform.position,this.transform.rotation);
+					}
+				}
+			}
+		}
+	}
+
+	public void AttackToggle(){
+		isAttack = true;
+	}
+
+}
