@@ -22,4 +22,8 @@ public class StartAppBackPlugin : MonoBehaviour {
 		Application.Quit();
 	}
 
+	void addsfunction() {
+		StartApp.StartAppWrapper.showAd();
+	}
+
 }
