@@ -390,7 +390,7 @@ public class SelectMissionScript : MonoBehaviour {
 		if (PlayerPrefs .GetInt("Level15") == 1) {
 			levelarr [15].num = 15;
 			levelarr [15].status = true;
-			levelarr [15].mode = "Eliminate";
+			levelarr [15].mode = "Survive";
 		}
 		
 	}
@@ -440,7 +440,7 @@ public class SelectMissionScript : MonoBehaviour {
 		GUI.Label(ModeR, levelarr[lvlNum].mode, Mode);
 
 		if(GUI.Button(BackR,"Back", Back))		
-			Application.LoadLevel("MainMenu");
+			Application.LoadLevel("Main_menu");
 
 		if(levelarr[lvlNum].status == true){
 			GUI.Box(BriefLabelR,string.Empty,BriefLabel); 

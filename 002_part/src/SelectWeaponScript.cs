@@ -39,10 +39,7 @@ public class SelectWeaponScript : MonoBehaviour {
 
 		void Start () {
 		weaponIndex = 0;
-		// Writes 1000 to "totalScore" on every load; the read below uses the lowercase key
-		// "totalscore", which is a separate PlayerPrefs entry.
-		PlayerPrefs.SetInt("totalScore", 1000);
-		totalScore1 = PlayerPrefs.GetInt("totalscore");
+		totalScore = PlayerPrefs.GetInt("totalScore");
 	}
 
 	public int temp;
@@ -149,13 +146,12 @@ public class SelectWeaponScript : MonoBehaviour {
 						PlayerPrefs.SetInt("totalScore",totalScore );
 					}
 				}
-			
+			}
 
 			
 			if(GUI.Button(BackR,string.Empty,Backs)){
 				Application.LoadLevel("Main_menu");
 			}
-			 }
 		}
 		if (weaponIndex == 4) {
 			GUI.Box(new Rect(Screen.width/2 -sizex/2,offsetY,sizex,sizey),"Price:"+ weapon5Price);

@@ -47,7 +47,7 @@ public class SniperSpawn : MonoBehaviour {
 		Killed += 1;
 		if(Application.loadedLevelName.Equals("Scene 2 Defend") || 
 		   Application.loadedLevelName.Equals("Scene 3 Defend") ||
-		   Application.loadedLevelName.Equals("Scene 2 Defend") ||
+		   Application.loadedLevelName.Equals("Scene 4 Defend") ||
 		   Application.loadedLevelName.Equals("Scene 5 Defend")){
 			// Re-arming while a countdown runs does not queue a second spawn, and Amount caps the
 			// total.
