@@ -7,7 +7,7 @@ using UnityEngine;
 
 public static class Program
 {
-	public static readonly string[] Missions = { "Scene 2 Survive", "Scene 2 Defend", "Scene 3 Eliminate", "Scene 2 Eliminate",
+	static readonly string[] Missions = { "Scene 2 Survive", "Scene 2 Defend", "Scene 3 Eliminate", "Scene 2 Eliminate",
 		"Scene 3 Survive", "Scene 3 Defend", "Scene 4 Survive", "Scene 5 Survive", "Scene 4 Defend", "Scene 6 Eliminate",
 		"Scene 6 Defend", "Scene 5 Defend", "Scene 4 Eliminate", "Scene 5 Eliminate", "Scene 6 Survive" };
 
