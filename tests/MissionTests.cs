@@ -30,6 +30,12 @@ public class MissionTests : Play
 		Assert.Contains("\"Mission: 1\"", Printed());
 		Click("Back");
 		Assert.Contains("Loaded scene Main_menu", Printed());
+		Load("Select Mission", "Level14=1");
+		Click("Next");
+		Do("frames 20");
+		Click("Next");
+		Do("frames 1", "show");
+		Assert.Contains("\"Mission: 1\"", Printed());
 	}
 
 	[Fact]
@@ -161,6 +167,8 @@ public class MissionTests : Play
 		Do("frames 540");
 		Assert.Equal(1, Count("SniperBullet(Clone)"));
 		Assert.Equal(1, Count("Muzzle(Clone)"));
+		Do("frames 300");
+		Assert.Equal(3, Count("SniperBullet(Clone)"));
 		SniperAttack sniper = GameObject.Find("Sniper(Clone)").GetComponent<SniperAttack>();
 		Quaternion aim = Quaternion.LookRotation(GameObject.Find("Player").transform.position - sniper.transform.position);
 		Assert.Equal(aim.y, sniper.transform.rotation.y);

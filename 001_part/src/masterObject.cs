@@ -49,11 +49,11 @@ public class masterObject:MonoBehaviour {
 		float hScale = (float)Screen.height/native_height;
 		
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3 (wScale, hScale, 1f));
-		GUI.Box (new Rect ((Screen.width/7) - sizex/2 ,offsetY, sizex,sizey), "Score: " + (currentScore),font);
+		GUI.Box (new Rect (((int)native_width/7) - sizex/2 ,offsetY, sizex,sizey), "Score: " + (currentScore),font);
 		// temp is only set when a level completes, so this shows 0 until then.
-		GUI.Box (new Rect ((Screen.width/7) - sizex1/2 , offsetY1, sizex1, sizey1), "TotalScore: " + (temp),font);
-		GUI.Box (new Rect ((Screen.width/7) - sizex1/2 , offsetY2, sizex2, sizey2), "Timer: " + Mathf.RoundToInt(myTimer),font);
-		GUI.Box (new Rect ((Screen.width/7) - sizex3/2 , offsetY3, sizex3, sizey3), "Distance: " + range,font);
+		GUI.Box (new Rect (((int)native_width/7) - sizex1/2 , offsetY1, sizex1, sizey1), "TotalScore: " + (temp),font);
+		GUI.Box (new Rect (((int)native_width/7) - sizex1/2 , offsetY2, sizex2, sizey2), "Timer: " + Mathf.RoundToInt(myTimer),font);
+		GUI.Box (new Rect (((int)native_width/7) - sizex3/2 , offsetY3, sizex3, sizey3), "Distance: " + range,font);
 		
 		// The end overlay appears only once the countdown has gone below zero.
 		if(myTimer<0){

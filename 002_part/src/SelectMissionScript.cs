@@ -447,9 +447,9 @@ public class SelectMissionScript : MonoBehaviour {
 			GUI.Box(DisPanelR, levelarr[lvlNum].description,DisPanel);
 			GUI.Label(MissionNumR,"Mission: " + lvlNum,MissionNum);
 		}
-		// From 15 it wraps to 1; otherwise it steps to the next unlocked mission, or jumps two
-		// when the next is locked, and Update then keeps advancing until it reaches an unlocked
-		// one.
+		// From 15, or from 14 when 15 is locked, it wraps to 1; otherwise it steps to the next
+		// unlocked mission, or jumps two when the next is locked, and Update then keeps advancing
+		// until it reaches an unlocked one.
 		if(GUI.Button(NextR, "Next", Next)){
 			if(lvlNum == 15){ 
 				if(levelarr[1].status == true)
@@ -460,6 +460,8 @@ public class SelectMissionScript : MonoBehaviour {
 				lvlNum ++;
 			else if(lvlNum < 14)
 				lvlNum = lvlNum + 2;
+			else
+				lvlNum = 1;
 		}
 
 		// Mission numbers map to scene names that do not follow the numbering, e.g. mission 4

@@ -69,7 +69,7 @@ public class SelectWeaponScript : MonoBehaviour {
 		ScreenX = Screen.width / native_width;
 		ScreenY = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS (new Vector3(0,0,0), Quaternion.identity, new Vector3(ScreenX,ScreenY,1));
-		GUI.Box (new Rect (Screen.width / 2 - sizex1 / 2,  offsetY1, sizex1, sizey1), "TotalScore:"+totalScore );
+		GUI.Box (new Rect (native_width / 2 - sizex1 / 2,  offsetY1, sizex1, sizey1), "TotalScore:"+totalScore );
 
 
 		// Index wraps 4 to 0 and 0 to 4, so the shop assumes exactly five weapons.
@@ -97,7 +97,7 @@ public class SelectWeaponScript : MonoBehaviour {
 		// Index 0 has no price or buy button; the Back button is drawn inside each purchasable
 		// branch.
 		if (weaponIndex == 1) {
-			GUI.Box(new Rect(Screen.width/2 -sizex/2,offsetY,sizex,sizey),"Price:" + weapon2Price);
+			GUI.Box(new Rect(native_width/2 -sizex/2,offsetY,sizex,sizey),"Price:" + weapon2Price);
 			if(PlayerPrefs.GetInt("ShotEquip") != 1){
 				if (GUI.Button (equipR, string.Empty, equips)){
 					// Strict comparison: the price must be below the score, so a score equal to
@@ -118,7 +118,7 @@ public class SelectWeaponScript : MonoBehaviour {
 		}
 
 		if (weaponIndex == 2) {
-			GUI.Box(new Rect(Screen.width/2 -sizex/2,offsetY,sizex,sizey),"Price:" + weapon3Price);
+			GUI.Box(new Rect(native_width/2 -sizex/2,offsetY,sizex,sizey),"Price:" + weapon3Price);
 			if(PlayerPrefs.GetInt("PistolEquip") != 1){
 				if (GUI.Button (equipR, string.Empty, equips)){
 					if(weapon3Price < totalScore){
@@ -135,7 +135,7 @@ public class SelectWeaponScript : MonoBehaviour {
 			}
 		}
 		if (weaponIndex == 3) {
-			GUI.Box(new Rect(Screen.width/2 -sizex/2,offsetY,sizex,sizey),"Price:" + weapon4Price);
+			GUI.Box(new Rect(native_width/2 -sizex/2,offsetY,sizex,sizey),"Price:" + weapon4Price);
 
 			if(PlayerPrefs.GetInt("GrenadeEquip") != 1){
 
@@ -154,7 +154,7 @@ public class SelectWeaponScript : MonoBehaviour {
 			}
 		}
 		if (weaponIndex == 4) {
-			GUI.Box(new Rect(Screen.width/2 -sizex/2,offsetY,sizex,sizey),"Price:"+ weapon5Price);
+			GUI.Box(new Rect(native_width/2 -sizex/2,offsetY,sizex,sizey),"Price:"+ weapon5Price);
 			if(PlayerPrefs.GetInt("SniperEquip") != 1){
 				if (GUI.Button (equipR, string.Empty, equips)){
 					if(weapon5Price < totalScore){

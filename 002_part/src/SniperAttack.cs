@@ -26,15 +26,14 @@ public class SniperAttack : MonoBehaviour {
 		if (Time.timeScale != 0) {
 			if (attackTimer <= 0) {
 				attackTimer = 3.0f;
+				isBullet = false;
 			}
 			if (isAttack == true) {
 				attackTimer -= Time.deltaTime;
-				// During the first second of each cycle creater counts down once per frame and
-				// fires when it hits a multiple of 30, so shot timing depends on frame rate, e.g.
-				// at 60 fps only about one shot lands in that window.
 				if (attackTimer <= 3.0f && attackTimer >= 2.0f) {
 					creater = creater - 1;
-					if (creater % 30 == 0) {
+					if (isBullet == false) {
+						isBullet = true;
 						// Turns the whole hierarchy root and then this transform, so the body
 						// faces the player and the barrel aims exactly.
 						gameObject.transform.root.transform.LookAt (GameObject.Find ("Player").transform.position);
