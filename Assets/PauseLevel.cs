@@ -21,9 +21,9 @@ public class PauseLevel : MonoBehaviour
     public virtual void OnGUI()
     {
         // Buttons are laid out in 1280x800 units; a 1920x1200 screen scales both axes by 1.5.
-        float x = Screen.width / this.native_width;
-        float y = Screen.height / this.native_height;
-        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(x, y, 1f));
+        float rx = Screen.width / this.native_width;
+        float ry = Screen.height / this.native_height;
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(rx, ry, 1f));
         GUI.depth = -1000;
         if (Convert.ToBoolean(PauseLevel.isPaused))
         {

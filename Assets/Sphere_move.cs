@@ -11,15 +11,15 @@ public class Sphere_move : MonoBehaviour
     }
     public virtual void Update()
     {
-        float num = Input.GetAxis("Horizontal") * (float)this.rotationSpeed;
-        num *= Time.deltaTime;
-        this.rigidbody.AddRelativeTorque(Vector3.back * num);
+        float rotation = Input.GetAxis("Horizontal") * this.rotationSpeed;
+        rotation *= Time.deltaTime;
+        this.rigidbody.AddRelativeTorque(Vector3.back * rotation);
         if (Input.GetKeyDown(KeyCode.W) && !this.isFalling)
         {
-            Vector3 vector = this.rigidbody.velocity;
+            Vector3 velocity = this.rigidbody.velocity;
             // Replaces the vertical speed rather than adding to it.
-            vector.y = this.jumpHeight;
-            this.rigidbody.velocity = vector;
+            velocity.y = this.jumpHeight;
+            this.rigidbody.velocity = velocity;
         }
         // OnCollisionStay clears this each physics step, so jumping needs contact with any
         // collider since the last frame.
