@@ -25,7 +25,7 @@ public class PauseLevel : MonoBehaviour
         float ry = Screen.height / this.native_height;
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(rx, ry, 1f));
         GUI.depth = -1000;
-        if (Convert.ToBoolean(PauseLevel.isPaused))
+        if (PauseLevel.isPaused)
         {
             if (this.adToggle && HZInterstitialAd.isAvailable(""))
             {
@@ -59,8 +59,7 @@ public class PauseLevel : MonoBehaviour
     }
     public virtual void Pause()
     {
-        // Any value other than a boxed true, including null, counts as unpaused.
-        if(true.Equals(PauseLevel.isPaused))
+        if(PauseLevel.isPaused)
         {
             Time.timeScale = 1f;
             PauseLevel.isPaused = false;
@@ -84,6 +83,6 @@ public class PauseLevel : MonoBehaviour
     public Rect QuitR;
     public GameObject addObject;
     [NonSerialized]
-    public static object isPaused;
+    public static bool isPaused;
     public bool adToggle;
 }

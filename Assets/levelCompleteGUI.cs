@@ -16,7 +16,7 @@ public class levelCompleteGUI : MonoBehaviour
 	public Rect NextR;
 	public float myTimer;
 	[System.NonSerialized]
-	public static object isComplete;
+	public static bool isComplete;
 	public GameObject addObject;
 	public bool adToggle;
 
@@ -43,7 +43,7 @@ public class levelCompleteGUI : MonoBehaviour
 		float ry = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(rx, ry, 1));
 		GUI.depth = -1000;
-		if (System.Convert.ToBoolean(isComplete)) {
+		if (isComplete) {
 			// Cleared only after a show, so the ad is retried each frame until one is available,
 			// then never again.
 			if (adToggle)
@@ -67,7 +67,7 @@ public class levelCompleteGUI : MonoBehaviour
 
 	public void Update()
 	{
-		if (System.Convert.ToBoolean(isComplete)) {
+		if (isComplete) {
 			Time.timeScale = 0;
 			// SavedLevel only rises; an unset key reads 0.
 			if (Application.loadedLevelName.Equals("Level_01") && PlayerPrefs.GetInt("SavedLevel") < 1)

@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -31,7 +30,7 @@ public class BallLevelTests : Play
 		Load("Level_01", "totalScore=1200");
 		Score(3);
 		Do("frames 3", "show");
-		Assert.True(Convert.ToBoolean(levelCompleteGUI.isComplete));
+		Assert.True(levelCompleteGUI.isComplete);
 		Assert.Equal(1500, PlayerPrefs.GetInt("totalScore"));
 		Assert.Contains("\"TotalScore: 1500\"", Printed());
 	}
@@ -42,7 +41,7 @@ public class BallLevelTests : Play
 		Load("Level_01");
 		Score(4);
 		Do("frames 2");
-		Assert.False(Convert.ToBoolean(levelCompleteGUI.isComplete));
+		Assert.False(levelCompleteGUI.isComplete);
 		Assert.Equal(0, PlayerPrefs.GetInt("totalScore"));
 	}
 
