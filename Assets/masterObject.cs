@@ -45,8 +45,8 @@ public class masterObject:MonoBehaviour {
 	public void  OnGUI (){
 		// The GUI is drawn for a 1280x800 layout and scaled to the screen. On a 640x400 screen
 		// both scales are 0.5.
-		float wScale = (float)Screen.width/native_width;
-		float hScale = (float)Screen.height/native_height;
+		float wScale = Screen.width/native_width;
+		float hScale = Screen.height/native_height;
 		
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3 (wScale, hScale, 1f));
 		GUI.Box (new Rect (((int)native_width/7) - sizex/2 ,offsetY, sizex,sizey), "Score: " + (currentScore),font);
@@ -72,7 +72,6 @@ public class masterObject:MonoBehaviour {
 	}
 
 	public void  Update (){
-		bool a=true;
 		if (myTimer>0){
 			myTimer-= Time.deltaTime;
 		}
@@ -89,7 +88,7 @@ public class masterObject:MonoBehaviour {
 			range= range1+5;
 			// The level completes only when the score equals this exact target. Clearing score
 			// makes the saved total grow only once. For example, a total of 1200 becomes 1500.
-			if (currentScore == 300 && score == a) {
+			if (currentScore == 300 && score) {
 				temp=PlayerPrefs.GetInt("totalScore");
 				temp+=currentScore;
 				PlayerPrefs.SetInt("totalScore",temp);
@@ -100,7 +99,7 @@ public class masterObject:MonoBehaviour {
 		} 
 		if(Application.loadedLevelName == "Level_02") {
 			range=range2+5;
-			if (currentScore == 500 && score == a) {
+			if (currentScore == 500 && score) {
 				levelCompleteGUI.isComplete = true;
 				temp=PlayerPrefs.GetInt("totalScore");
 				temp+=currentScore;
@@ -110,7 +109,7 @@ public class masterObject:MonoBehaviour {
 		} 
 		if(Application.loadedLevelName == "Level_03") {
 			range=range3+5;
-			if (currentScore == 700 && score == a) {
+			if (currentScore == 700 && score) {
 				levelCompleteGUI.isComplete = true;
 				temp=PlayerPrefs.GetInt("totalScore");
 				temp+=currentScore;
@@ -120,7 +119,7 @@ public class masterObject:MonoBehaviour {
 		} 
 		if(Application.loadedLevelName == "Level_04") {
 			range=range4+5;
-			if (currentScore == 1000 && score == a) {
+			if (currentScore == 1000 && score) {
 				levelCompleteGUI.isComplete = true;
 				temp=PlayerPrefs.GetInt("totalScore");
 				temp+=currentScore;
@@ -131,7 +130,7 @@ public class masterObject:MonoBehaviour {
 		} 
 		if(Application.loadedLevelName == "Level_05") {
 			range=range5+5;
-			if (currentScore == 900 && score == a) {
+			if (currentScore == 900 && score) {
 				levelCompleteGUI.isComplete = true;
 				temp=PlayerPrefs.GetInt("totalScore");
 				temp+=currentScore;
