@@ -69,7 +69,7 @@ public class SpawnScriptNew : MonoBehaviour {
 	//Loop
 	void Update () {
 		if(TogSingle==true){
-			// Exactly AmountSingle objects spawn, because line 265 stops spawning at 0. The
+			// Exactly AmountSingle objects spawn, because the check below stops spawning at 0. The
 			// inspector SpawnSingle is only the first delay; later gaps use TimerS.
 			if(AmountSingle>=0){
 			//Subtract Time
