@@ -36,9 +36,9 @@ public class SniperAttack : MonoBehaviour {
 						isBullet = true;
 						// Turns the whole hierarchy root and then this transform, so the body
 						// faces the player and the barrel aims exactly.
-						gameObject.transform.root.transform.LookAt (GameObject.Find ("Player").transform.position);
+						transform.root.LookAt (GameObject.Find ("Player").transform.position);
 						transform.LookAt (GameObject.Find ("Player").transform.position);
-						Instantiate (bullet,new Vector3(transform.position.x,transform.position.y,transform.position.z), transform.rotation);
+						Instantiate (bullet,transform.position, transform.rotation);
 						Instantiate (muzzle,transform.position,this.transform.rotation);
 					}
 				}
